@@ -5,7 +5,7 @@ using System.IO;
 /// Loads a CSV file into a grid sized by the row count and the widest row, so rows with fewer
 /// fields are padded with empty strings.
 /// </summary>
-class CsvMatrix
+public class CsvMatrix
 {
 	public string[,] matrix;
 	public int col;

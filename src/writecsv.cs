@@ -5,7 +5,7 @@ using System.Text;			//Encodingを使用
     /// <summary>
     /// CSVファイル書き込みクラス
     /// </summary>
-    class writecsv
+    public class writecsv
     {
     	/// <summary>
     	/// 指定した文字エンコーディングでファイルに書き込む(上書き)
