@@ -19,20 +19,17 @@ public class CsvMatrix
 	{
 		try{
 			int maxnum = 0;
-			string message;
+			string line;
 			int count = 0;
 			string[] token;
 			// First pass only counts rows and the widest row, because the array must be sized
 			// before any field is stored.
 			StreamReader sr = new StreamReader(csvfile,encode);
 			//１行ずつ、要素数を取る
-			while((message = sr.ReadLine()) != null){
+			while((line = sr.ReadLine()) != null){
 				count++;
-				token = message.Split(',');
-				int elementmax = 0;
-				foreach(var elem in token){
-					elementmax++;
-				}
+				token = line.Split(',');
+				int elementmax = token.Length;
 				if(elementmax > maxnum){
 					maxnum = elementmax;
 				}
