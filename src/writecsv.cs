@@ -23,12 +23,12 @@ using System.Text;			//Encodingを使用
     			if (cname == "UTF-8") {	
     				// キーワード（"UTF-8"）の場合だけ
     				// BOMを外して、UTF-8エンコーディング（Encodingクラスのインスタンス）を作る
-    				enc = new System.Text.UTF8Encoding(false);
+    				enc = new UTF8Encoding(false);
     			}
     			else if (cname == "UNICODE") {	
     				// キーワード（"UNICODE"）の場合だけ
     				// BOMを外して、UNICODEエンコーディング（Encodingクラスのインスタンス）を作る
-    				enc = new System.Text.UnicodeEncoding(false, false);
+    				enc = new UnicodeEncoding(false, false);
     			}
     			// 指定したパスにファイルを開く（append＝falseで、上書きする）
     			sw = new StreamWriter(fpath,false,enc);
